@@ -1,0 +1,9 @@
+using System.Windows;
+
+using Torritix.Asimov.Logging;
+
+
+namespace Torritix.App.Core.Utilities
+{
+    public delegate void SingleInstanceEventHandler(object sender, SingleInstanceEventArgs e);
+}

@@ -1,5 +1,4 @@
 using Torritix.Asimov.Configuration;
-using Torritix.Asimov.Logging;
 using System.ComponentModel;
 using System.Windows;
 

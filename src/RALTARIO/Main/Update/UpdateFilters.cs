@@ -1,5 +1,4 @@
 using Torritix.Asimov.FrameworkCore;
-using Torritix.Asimov.Logging;
 using Torritix.Asimov.Update;
 using System;
 using System.ComponentModel.Composition;

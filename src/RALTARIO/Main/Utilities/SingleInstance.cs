@@ -1,6 +1,5 @@
 using System.Windows;
 
-using Torritix.Asimov.Logging;
 
 
 namespace Torritix.App.Core.Utilities

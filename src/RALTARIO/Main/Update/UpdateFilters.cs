@@ -1,7 +1,6 @@
 using Torritix.Asimov.FrameworkCore;
 using Torritix.Asimov.Update;
 using System;
-using System.ComponentModel.Composition;
 using System.Linq.Expressions;
 using Torritix.Asimov.UpdateClient;
 using Torritix.Asimov.UserSettings.Configuration;

@@ -1,7 +1,3 @@
-using System.Windows;
-
-
-
 namespace Torritix.App.Core.Utilities
 {
     public delegate void SingleInstanceEventHandler(object sender, SingleInstanceEventArgs e);

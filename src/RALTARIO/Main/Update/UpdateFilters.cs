@@ -68,7 +68,7 @@ namespace Torritix.App.Core.UpdateFilters
                 return firstExpression;
             }
 
-            return Torritix.Asimov.FrameworkCore.ObjectExtension.ExpressionOperator.And(firstExpression, secondExpression);
+            return ObjectExtension.ExpressionOperator.And(firstExpression, secondExpression);
         }
 
         private static Expression<Predicate<SoftwareComponentFilter>> GetExpressionWithOrOperation(
@@ -82,7 +82,7 @@ namespace Torritix.App.Core.UpdateFilters
 
             if (isSelected == true)
             {
-                return Torritix.Asimov.FrameworkCore.ObjectExtension.ExpressionOperator.Or(firstExpression, secondExpression);
+                return ObjectExtension.ExpressionOperator.Or(firstExpression, secondExpression);
             }
 
             return firstExpression;
